@@ -11,7 +11,7 @@ public class GameTests
     [Fact]
     public void AiCarWaitsForCountdown()
     {
-        SAICSmartAICar ai = Program.BuildLevel(99, 99, 2).ai;
+        var ai = Program.BuildLevel(99, 99, 2).ai;
         Play(4.9f);
         Assert.False(ai.enabled);
         Play(0.2f);
@@ -33,7 +33,7 @@ public class GameTests
     public void TimeOutShowsMenuPausesAndAdOnce()
     {
         PlayerPrefs.SetInt("Interstitial Ready", 1);
-        TimerReduce timer = Program.BuildLevel(1, 99, 0).timer;
+        var timer = Program.BuildLevel(1, 99, 0).timer;
         Play(1.1f);
         Assert.True(timer.menu.activeSelf && timer.AdLoading.activeSelf && AudioListener.pause && Time.timeScale == 0);
         Play(1.8f);
@@ -48,11 +48,11 @@ public class GameTests
     [Fact]
     public void CameraTurnsAroundCarWhenDraggedAndZooms()
     {
-        rotateCar camera = Program.BuildLevel(99, 99, 0).camera;
-        Transform view = camera.transform;
+        var camera = Program.BuildLevel(99, 99, 0).camera;
+        var view = camera.transform;
         Input.held = true;
         Frame();
-        Vector3 start = view.position;
+        var start = view.position;
         Input.mousePosition.x += 50;
         Frame();
         Input.held = false;
