@@ -100,7 +100,7 @@ public static class Engine
         Call("Start", started.Add);
         Call("FixedUpdate", b => Time.timeScale > 0);
         Call("Update", b => true);
-        routines.RemoveAll(r => r.Current is WaitForSeconds w && (w.left -= w is WaitForSecondsRealtime ? frame : Time.deltaTime) > 0 ? false : !r.MoveNext());
+        routines.RemoveAll(r => !(r.Current is WaitForSeconds w && (w.left -= w is WaitForSecondsRealtime ? frame : Time.deltaTime) > 0 || r.MoveNext()));
         Input.heldBefore = Input.held;
     }
 
