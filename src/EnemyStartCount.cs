@@ -8,7 +8,7 @@ public class EnemyStartCount : MonoBehaviour {
 	public int countMax;
 	private int countDown;
 
-	private SAICSmartAICar ScriptDisable;
+	private SAICSmartAICar aiCar;
 
 	// Use this for initialization
 	void Start () {
@@ -25,8 +25,8 @@ public class EnemyStartCount : MonoBehaviour {
 
 	IEnumerator GameStart(){
 		
-		ScriptDisable = GetComponent<SAICSmartAICar>();
-		ScriptDisable.enabled = false;
+		aiCar = GetComponent<SAICSmartAICar>();
+		aiCar.enabled = false;
 		countDown = countMax;
 		// Total wait is countMax times 2.5 s, so 4 steps means 10 s; zero or negative re-enables
 		// immediately.
@@ -34,7 +34,7 @@ public class EnemyStartCount : MonoBehaviour {
 			yield return new WaitForSeconds (2.5f);
 			countDown -= 1;
 		}
-		ScriptDisable.enabled = true;
+		aiCar.enabled = true;
 
 	}
 
